@@ -32,6 +32,12 @@ public class GameManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        // Once the wings' scene is gone, their last counts must not win again.
+        if (playMakerLeftWing == null || playMakerRightWing == null || playMakertrusters == null)
+        {
+            return;
+        }
+
         // These names must match the PlayMaker FSM variables exactly.
         HutongGames.PlayMaker.FsmFloat FSMvarLeft = playMakerLeftWing.FsmVariables.GetFsmFloat("Number of Childern on Left");
         HutongGames.PlayMaker.FsmFloat FSMvarRight = playMakerRightWing.FsmVariables.GetFsmFloat("Nuber of childer on right");
