@@ -7,11 +7,11 @@ using System.Reflection;
 namespace UnityEngine
 {
 #pragma warning disable CS0660, CS0661
-    public class Object
+    public abstract class Object
     {
         internal static readonly List<GameObject> live = new();
 
-        internal virtual bool alive => true;
+        internal abstract bool alive { get; }
 
         // As in the engine, a destroyed object equals null.
         public static bool operator ==(Object a, Object b) => a?.alive == true ? ReferenceEquals(a, b) : b?.alive != true;
