@@ -6,7 +6,6 @@ using HutongGames.PlayMaker;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 public static class Example
 {
@@ -73,7 +72,7 @@ public static class Example
         var rest = words.Length > 1 ? words[1] : "";
         if (command == "click")
         {
-            foreach (var script in Object.FindObjectsOfType<MonoBehaviour>())
+            foreach (var script in GameObject.FindObjectsOfType<MonoBehaviour>())
             {
                 var handler = script.GetType().GetMethod(rest, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
                 if (handler != null)
@@ -103,7 +102,7 @@ public static class Example
         }
         else if (command == "miss")
         {
-            foreach (var bullet in Object.FindObjectsOfType<BulletDestroyCheck>())
+            foreach (var bullet in GameObject.FindObjectsOfType<BulletDestroyCheck>())
             {
                 bullet.gameObject.SendMessage("OnBecameInvisible");
             }
@@ -125,7 +124,7 @@ public static class Example
         return $"scene={scene} timeScale={Time.timeScale} volume={AudioListener.volume}" + (scene != "3" ? "" :
             $" health={player.health} bar={bar.value} left={texts[0].text} right={texts[1].text} thrust={texts[2].text}"
             + $" pauseMenu={pauseMenu.activeSelf} kinematic={enemyPart.isKinematic} collisions={enemyPart.detectCollisions}"
-            + $" bullets={Object.FindObjectsOfType<BulletDestroyCheck>().Length} objective={texts[3].text}");
+            + $" bullets={GameObject.FindObjectsOfType<BulletDestroyCheck>().Length} objective={texts[3].text}");
     }
 
     static void Main()

@@ -19,6 +19,11 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        // The last game's manager goes: its wings are gone.
+        if (instance != null)
+        {
+            Destroy(instance.gameObject);
+        }
         instance = this;
         DontDestroyOnLoad(this.gameObject);
     }

@@ -41,6 +41,7 @@ public class PauseButton : MonoBehaviour
 
     public void startScreen()
     {
+        Time.timeScale = 1f;
         SceneManager.LoadScene("TitleScene");
 
     }

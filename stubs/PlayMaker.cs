@@ -10,10 +10,7 @@ namespace HutongGames.PlayMaker
 
     public class FsmVariables : Dictionary<string, FsmFloat>
     {
-        public FsmFloat GetFsmFloat(string name)
-        {
-            return TryGetValue(name, out var variable) ? variable : null;
-        }
+        public FsmFloat GetFsmFloat(string name) => this.GetValueOrDefault(name);
     }
 }
 

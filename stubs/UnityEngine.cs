@@ -54,7 +54,6 @@ namespace UnityEngine
             }
         }
 
-        // The start's call: one frame.
         public static void RunFrame()
         {
             foreach (var component in live.Where(o => o.activeSelf).SelectMany(o => o.components).ToArray().Where(c => c.alive))
@@ -133,7 +132,6 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
 
-        // The start lays the scene's objects here.
         public static event Action<Scene> sceneLoaded;
 
         public static Scene GetActiveScene() => active;

@@ -5,7 +5,6 @@ using Xunit;
 // The engine's stand-in is static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Input lines played through the start; the screen it prints is read.
 public class GameTests
 {
     static int quits;
@@ -28,7 +27,7 @@ public class GameTests
         Assert.Equal(1, quits);
         Assert.StartsWith("scene=Settings 1 ", Play("click Credit"));
         Assert.StartsWith("scene=TitleScene ", Play("click start"));
-        Assert.StartsWith("scene=Settings ", Play("click nothing", "click goToSettings"));
+        Assert.StartsWith("scene=Settings ", Play("click goToSettings"));
         Assert.StartsWith("scene=3 ", Play("click startScreen", "click startScreenGotoGame"));
     }
 
@@ -51,6 +50,8 @@ public class GameTests
         Assert.StartsWith("scene=YouWin ", Play("parts 10 10 11"));
         Assert.StartsWith("scene=TitleScene ", Play("click start"));
         Assert.Equal(30, Assert.Single(Object.FindObjectsOfType<GameManager>()).totalParts);
+        Play("click startScreenGotoGame");
+        Assert.Single(Object.FindObjectsOfType<GameManager>());
     }
 
     [Fact]
@@ -80,7 +81,7 @@ public class GameTests
     {
         Assert.Matches("timeScale=1 .* pauseMenu=False ", Play("click startScreenGotoGame", "click PauseGame"));
         Assert.Matches("timeScale=0 .* pauseMenu=True ", Play("click PauseGame"));
-        Assert.StartsWith("scene=TitleScene ", Play("click startScreen"));
+        Assert.StartsWith("scene=TitleScene timeScale=1 ", Play("click startScreen"));
         Play("click startScreenGotoGame", "click EndGame");
         Assert.Equal(1, quits);
     }
